@@ -1,0 +1,8 @@
+namespace CysaVio
+{
+    public enum Side
+    {
+        Bid = 0,
+        Ask = 1,
+    };
+}

@@ -1,0 +1,239 @@
+using System;
+using System.Text;
+using System.Net;
+using System.IO;
+using System.Collections.Generic;
+
+namespace CysaVio
+{
+    /*****************************************************************************
+     *  Functions:
+     *      XMLWebRequest
+     *      SubmitWebRequest
+     *      CheckReturnStatus
+    *****************************************************************************/
+    public class XMLWebRequests
+    {
+        private int m_nAccountType;
+        private string m_strCookie;
+        private HttpWebRequest m_Request;
+        private byte[] m_requestedBytes;
+        private Stream m_RequestStream = null;
+        private HttpWebResponse m_Response;
+        private StreamReader m_StreamReader;
+        private XMLObjects XMLRequests = new XMLObjects();
+        private InstrumentTradeObj m_arOrders = new InstrumentTradeObj();
+        private List<string> m_arSubscriptions = new List<string>();
+
+
+        public InstrumentTradeObj Orders
+        {
+            get { return m_arOrders; }
+            set { m_arOrders = value; }
+        }
+
+        public List<string> Subscribe
+        {
+            get
+            { return m_arSubscriptions; }
+            set { }
+        }
+
+        public XMLWebRequests(int p_nAccountType, string p_strCookie)
+        {
+            m_nAccountType = p_nAccountType;
+            m_strCookie = p_strCookie;
+        }
+
+        /*****************************************************************************
+         *  Inputs:
+         *      p_nRequestType: represents the Xml request to send.
+        *****************************************************************************/
+        public void SubmitWebRequest(int p_nRequestType)
+        {
+            if (p_nRequestType == 1)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/subscribe");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/subscribe");
+                }
+
+                m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildSubscribeXML(this.Subscribe));
+            }
+
+            if (p_nRequestType == 2)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/unsubscribe");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/unsubscribe");
+                }
+
+                m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildSubscribeXML(this.Subscribe));
+            }
+
+            if (p_nRequestType == 3)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/trade/placeOrder");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/trade/placeOrder");
+                }
+                m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildOrderXML(this.Orders));
+            }
+
+            if (p_nRequestType == 4)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/trade/cancel");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/trade/cancel");
+                }
+                m_Request.Method = "POST";
+            }
+
+            if (p_nRequestType == 5)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/trade/placeStop");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/trade/placeStop");
+                }
+                m_Request.Method = "POST";
+            }
+            if (p_nRequestType == 6)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/public/security/logout");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/public/security/logout");
+                }
+
+                m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildLogOutXML());
+            }
+            if (p_nRequestType == 7)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/read/heartbeat");
+                }
+                else
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/read/heartbeat");
+                }
+                m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildHeartBeatXML());
+            }
+            if (p_nRequestType == 8)
+            {
+                if (m_nAccountType == -1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/longPollKey");
+                }
+                if (m_nAccountType == 1)
+                {
+                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/longPollKey");
+                }
+                m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildLongPollKeyXML());
+            }
+            try
+            {
+                //Add the common headers and specific ones
+                m_Request.Headers.Add("Accept-Encoding:gzip");
+                m_Request.Headers["Cookie"] = m_strCookie;
+                m_Request.ContentType = "text/xml";
+                m_Request.ContentLength = m_requestedBytes.Length;
+
+                //Process the response
+                m_RequestStream = m_Request.GetRequestStream();
+                m_RequestStream.Write(m_requestedBytes, 0, m_requestedBytes.Length);
+                m_RequestStream.Close();
+                m_Response = (HttpWebResponse)m_Request.GetResponse();
+                m_StreamReader = new StreamReader(m_Response.GetResponseStream(), Encoding.UTF8);
+
+                CheckReturnStatus(p_nRequestType, m_StreamReader);
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                if (m_StreamReader != null)
+                {
+                    m_StreamReader.Dispose();
+                }
+                if (m_Response != null)
+                {
+                    m_Response.Close();
+                }
+            } //end of try/catch/finally block
+        }
+
+        private void CheckReturnStatus(int p_nRequest, StreamReader p_strStream)
+        {
+            string m_strExceptionMessage;
+
+            if (p_nRequest == 1)
+            {
+                Boolean m_isSubscriptionSuccsessful;
+                m_isSubscriptionSuccsessful = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
+                if (!m_isSubscriptionSuccsessful)
+                {
+                    throw new XMLSubscribeException("No exception created");
+                }
+            }
+
+            if (p_nRequest == 2 && !(XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "")))
+            {
+                throw new XMLUnSubscribeException("Error disconnecting. Encounterd while attempting UnSubscribe action.");
+            }
+
+            if (p_nRequest == 3 && !(XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "")))
+            {
+                throw new XMLPlaceOrderException("Error Placing trade. Encounterd while attempting PlaceOrder action.");
+            }
+
+            if (p_nRequest == 4)
+            {
+                Boolean m_bCancelOrder;
+                m_bCancelOrder = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
+            }
+
+            if (p_nRequest == 5)
+            {
+                Boolean m_bPlaceStop;
+                m_bPlaceStop = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
+            }
+
+            if (p_nRequest == 5)
+            {
+                Boolean m_bPlaceStop;
+                m_bPlaceStop = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
+            }
+        }
+    }
+}
