@@ -78,7 +78,7 @@ namespace CysaVio
             {
                 if (!string.IsNullOrEmpty(Bm.CSVExportPath))
                 {
-                    m_swWriteDataCSV = new StreamWriter(Bm.CSVExportPath);
+                    Directory.CreateDirectory(Bm.CSVExportPath);
                 }
             }
             ReadSecuritiesXMLAndAddTotreeView(xmlSecurities);
@@ -198,11 +198,11 @@ namespace CysaVio
 
             if (m_nAccountTYpe == -1)
             {
-                hwrRequest = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/push/stream");
+                hwrRequest = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "push/stream");
             }
             else
             {
-                hwrRequest = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/push/stream");
+                hwrRequest = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "push/stream");
             }
             hwrRequest.Method = "POST";
 
@@ -812,7 +812,7 @@ namespace CysaVio
                                     {
                                         if (Bm.CSVExportPath != "N")
                                         {
-                                            m_swWriteDataCSV = File.AppendText(Bm.CSVExportPath + "\\" + Bm.DefaultInstrument + ".csv");
+                                            m_swWriteDataCSV = File.AppendText(Bm.CSVExportPath + Path.DirectorySeparatorChar + Bm.DefaultInstrument + ".csv");
                                             m_swWriteDataCSV.WriteLine(InstrumentContainer[nLoop].txtTimeChange.Text + "," + m_Mid1.ToString());
                                             m_swWriteDataCSV.Flush();
                                             m_swWriteDataCSV.Close();
@@ -985,7 +985,7 @@ namespace CysaVio
                     {
                         if (e.Node.Text != "Rates")
                         {
-                            if (e.Node.Text != "Commod")
+                            if (e.Node.Text != "Commodities")
                             {
                                 if (e.Node.Text != "Securities")
                                 {

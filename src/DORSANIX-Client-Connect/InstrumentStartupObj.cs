@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Xml;
 
@@ -516,8 +517,8 @@ namespace CysaVio
      #region XMLObject
         public class XMLObjects
         {
-            public const string COMMON_HTTPS = @"https://api.lmaxtrader.com/";
-            public const string COMMON_HTTPS_DEMO = @"https://testapi.lmaxtrader.com/";
+            public static readonly string COMMON_HTTPS = ConfigurationManager.AppSettings["LiveAddress"];
+            public static readonly string COMMON_HTTPS_DEMO = ConfigurationManager.AppSettings["DemoAddress"];
 
             public const string LOGIN_URI = @"https://api.lmaxtrader.com/public/security/login";
             public const string LOGOUT_URI = @"https://api.lmaxtrader.com/public/security/logout";

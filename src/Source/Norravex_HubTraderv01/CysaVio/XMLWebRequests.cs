@@ -55,11 +55,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/subscribe");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/subscribe");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/subscribe");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/subscribe");
                 }
 
                 m_Request.Method = "POST";
@@ -70,11 +70,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/unsubscribe");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/unsubscribe");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/unsubscribe");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/unsubscribe");
                 }
 
                 m_Request.Method = "POST";
@@ -85,11 +85,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/trade/placeOrder");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/trade/placeOrder");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/trade/placeOrder");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/trade/placeOrder");
                 }
                 m_Request.Method = "POST";
                 m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildOrderXML(this.Orders));
@@ -99,11 +99,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/trade/cancel");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/trade/cancel");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/trade/cancel");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/trade/cancel");
                 }
                 m_Request.Method = "POST";
             }
@@ -112,11 +112,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/trade/placeStop");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/trade/placeStop");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/trade/placeStop");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/trade/placeStop");
                 }
                 m_Request.Method = "POST";
             }
@@ -124,11 +124,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/public/security/logout");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "public/security/logout");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/public/security/logout");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "public/security/logout");
                 }
 
                 m_Request.Method = "POST";
@@ -138,11 +138,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/read/heartbeat");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/read/heartbeat");
                 }
                 else
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/read/heartbeat");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/read/heartbeat");
                 }
                 m_Request.Method = "POST";
                 m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildHeartBeatXML());
@@ -151,11 +151,11 @@ namespace CysaVio
             {
                 if (m_nAccountType == -1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://testapi.lmaxtrader.com/secure/longPollKey");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "secure/longPollKey");
                 }
                 if (m_nAccountType == 1)
                 {
-                    m_Request = (HttpWebRequest)WebRequest.Create("https://api.lmaxtrader.com/secure/longPollKey");
+                    m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/longPollKey");
                 }
                 m_Request.Method = "POST";
                 m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildLongPollKeyXML());

@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CysaVio.Tests
+{
+    //Starts the trading server stand-in with a feed, then the program's own start (Program.Main) on a
+    //UI thread of its own, in a working folder holding the shipped data files, as a user would.
+    internal sealed class ProgramRun : IDisposable
+    {
+        public const string Address = "http://127.0.0.1:8086/";
+
+        public readonly TradingServer.Server Server;
+        public readonly string Folder;
+        public frmDORSANIXMain Window;
+        private readonly Thread m_thrUi;
+        private readonly string m_strOldDirectory = Environment.CurrentDirectory;
+
+        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string p_strMode = "demo", string p_strPassword = "secret", Func<string, string> p_fnPreferences = null)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "CysaVio.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            string strBase = AppDomain.CurrentDomain.BaseDirectory;
+            File.Copy(Path.Combine(strBase, "XMLSecurities.xml"), Path.Combine(Folder, "XMLSecurities.xml"));
+            string strPreferences = File.ReadAllText(Path.Combine(strBase, "XMLDefaultPreferences.xml"));
+            File.WriteAllText(Path.Combine(Folder, "XMLDefaultPreferences.xml"), p_fnPreferences == null ? strPreferences : p_fnPreferences(strPreferences));
+            Environment.CurrentDirectory = Folder;
+
+            Server = new TradingServer.Server(p_arFeed, Address, p_nTickMilliseconds);
+            Server.Start();
+            m_thrUi = new Thread(() => Program.Main(new[] { "trader", p_strPassword, p_strMode }));
+            m_thrUi.SetApartmentState(ApartmentState.STA);
+            m_thrUi.IsBackground = true;
+            m_thrUi.Start();
+        }
+
+        //Waits for the main window to be shown and to have subscribed to its default instrument.
+        public ProgramRun Shown()
+        {
+            Window = OpenForm<frmDORSANIXMain>();
+            WaitFor(() => Requests("secure/subscribe").Length > 0, "the first subscription");
+            return this;
+        }
+
+        public bool Ended
+        {
+            get { return !m_thrUi.IsAlive; }
+        }
+
+        public T Ui<T>(Func<T> p_fnCall)
+        {
+            return (T)Window.Invoke(p_fnCall);
+        }
+
+        public void Ui(Action p_acCall)
+        {
+            Window.Invoke(p_acCall);
+        }
+
+        //Starts a call that opens a modal dialog, without waiting for it.
+        public void UiLater(Action p_acCall)
+        {
+            Window.BeginInvoke(p_acCall);
+        }
+
+        public T Control<T>(string p_strName) where T : Control
+        {
+            return (T)Window.Controls.Find(p_strName, true)[0];
+        }
+
+        public T Field<T>(string p_strName)
+        {
+            return (T)Get(Window, p_strName);
+        }
+
+        public static object Get(object p_oObject, string p_strName)
+        {
+            return p_oObject.GetType().GetField(p_strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(p_oObject);
+        }
+
+        //Raises a control's event as a user's action would, through its protected On... method.
+        public static void Raise(Control p_cControl, string p_strMethod, EventArgs p_eaArgs)
+        {
+            p_cControl.GetType().GetMethod(p_strMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_cControl, new object[] { p_eaArgs });
+        }
+
+        //The bodies of the requests that reached the stand-in at this path.
+        public string[] Requests(string p_strPath)
+        {
+            return Server.Requests.Where(r => r.StartsWith(p_strPath + " ")).Select(r => r.Substring(p_strPath.Length + 1)).ToArray();
+        }
+
+        public static string Subscription(string p_strInstrument)
+        {
+            return "<req><body><subscription><ob2>" + p_strInstrument + "</ob2></subscription></body></req>";
+        }
+
+        public static T OpenForm<T>() where T : Form
+        {
+            T frmOpen = null;
+            WaitFor(() => (frmOpen = Application.OpenForms.OfType<T>().FirstOrDefault()) != null, typeof(T).Name + " to open");
+            return frmOpen;
+        }
+
+        public static void WaitFor(Func<bool> p_fnCondition, string p_strWhat, int p_nSeconds = 30)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(p_nSeconds);
+            while (!p_fnCondition())
+            {
+                if (DateTime.Now > dtEnd)
+                {
+                    throw new TimeoutException("Waited in vain for " + p_strWhat);
+                }
+                Thread.Sleep(50);
+            }
+        }
+
+        public static string Price(string p_strInstrument, string p_strBid, string p_strOffer)
+        {
+            return p_strInstrument + "|10@" + p_strBid + "|20@" + p_strOffer;
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+            foreach (Form frmOpen in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                try
+                {
+                    frmOpen.BeginInvoke(new Action(frmOpen.Close));
+                }
+                catch (Exception)
+                {
+                }
+            }
+            m_thrUi.Join(10000);
+            Environment.CurrentDirectory = m_strOldDirectory;
+        }
+    }
+}
