@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,41 +19,85 @@ namespace CysaVio.Tests
     {
         public const string Address = "http://127.0.0.1:8086/";
 
+        //The runs take turns on one UI thread, as the program has one: Mono's WinForms posts every
+        //worker's completion to the thread that ran the first message loop.
+        private static readonly BlockingCollection<Action> s_colStarts = new BlockingCollection<Action>();
+
         public readonly TradingServer.Server Server;
         public readonly string Folder;
         public frmDORSANIXMain Window;
-        private readonly Thread m_thrUi;
+        private readonly ManualResetEvent m_mreEnded = new ManualResetEvent(false);
         private readonly string m_strOldDirectory = Environment.CurrentDirectory;
+        private Exception m_exFailure;
 
-        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string p_strMode = "demo", string p_strPassword = "secret", Func<string, string> p_fnPreferences = null)
+        static ProgramRun()
+        {
+            //One process, so one pool of connections to the stand-in for all runs: the stream of an
+            //ended run, never read to its end, would keep one of its two connections.
+            System.Net.ServicePointManager.DefaultConnectionLimit = 100;
+            Thread thrUi = new Thread(() =>
+            {
+                foreach (Action acStart in s_colStarts.GetConsumingEnumerable())
+                {
+                    acStart();
+                }
+            });
+            thrUi.SetApartmentState(ApartmentState.STA);
+            thrUi.IsBackground = true;
+            thrUi.Start();
+        }
+
+        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string p_strMode = "demo", string p_strPassword = "secret", Func<string, string, string> p_fnPreferences = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "CysaVio.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             string strBase = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(Path.Combine(strBase, "XMLSecurities.xml"), Path.Combine(Folder, "XMLSecurities.xml"));
             string strPreferences = File.ReadAllText(Path.Combine(strBase, "XMLDefaultPreferences.xml"));
-            File.WriteAllText(Path.Combine(Folder, "XMLDefaultPreferences.xml"), p_fnPreferences == null ? strPreferences : p_fnPreferences(strPreferences));
+            File.WriteAllText(Path.Combine(Folder, "XMLDefaultPreferences.xml"), p_fnPreferences == null ? strPreferences : p_fnPreferences(strPreferences, Folder));
             Environment.CurrentDirectory = Folder;
 
             Server = new TradingServer.Server(p_arFeed, Address, p_nTickMilliseconds);
             Server.Start();
-            m_thrUi = new Thread(() => Program.Main(new[] { "trader", p_strPassword, p_strMode }));
-            m_thrUi.SetApartmentState(ApartmentState.STA);
-            m_thrUi.IsBackground = true;
-            m_thrUi.Start();
+            s_colStarts.Add(() =>
+            {
+                try
+                {
+                    Program.Main(new[] { "trader", p_strPassword, p_strMode });
+                }
+                catch (Exception ex)
+                {
+                    m_exFailure = ex;
+                }
+                //The ended program's workers are let go, so that none of them restarts or reports
+                //into a later run, and what it left queued on the thread is handled.
+                if (Window != null)
+                {
+                    Window.bwStreamData.RunWorkerCompleted -= (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), Window, "bwStreamData_RunWorkerCompleted");
+                    BusinessModule bmPreferences = Field<BusinessModule>("Bm");
+                    bmPreferences.RssEnabled = false;
+                    bmPreferences.RssFeeds = new List<string>();
+                }
+                Application.DoEvents();
+                m_mreEnded.Set();
+            });
         }
 
         //Waits for the main window to be shown and to have subscribed to its default instrument.
         public ProgramRun Shown()
         {
-            Window = OpenForm<frmDORSANIXMain>();
+            WaitFor(() => (Window = Application.OpenForms.OfType<frmDORSANIXMain>().FirstOrDefault()) != null || Ended, "the main window");
+            if (Window == null)
+            {
+                throw new InvalidOperationException("The start ended without a window", m_exFailure);
+            }
             WaitFor(() => Requests("secure/subscribe").Length > 0, "the first subscription");
             return this;
         }
 
         public bool Ended
         {
-            get { return !m_thrUi.IsAlive; }
+            get { return m_mreEnded.WaitOne(0); }
         }
 
         public T Ui<T>(Func<T> p_fnCall)
@@ -101,6 +148,15 @@ namespace CysaVio.Tests
             return "<req><body><subscription><ob2>" + p_strInstrument + "</ob2></subscription></body></req>";
         }
 
+        //The message box open on any thread, by the text it shows.
+        public static Form MessageBox(out string o_strText)
+        {
+            Form frmMessage = null;
+            WaitFor(() => (frmMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, "a message box");
+            o_strText = (string)Get(frmMessage, "msgbox_text");
+            return frmMessage;
+        }
+
         public static T OpenForm<T>() where T : Form
         {
             T frmOpen = null;
@@ -128,18 +184,12 @@ namespace CysaVio.Tests
 
         public void Dispose()
         {
-            Server.Stop();
-            foreach (Form frmOpen in Application.OpenForms.Cast<Form>().ToArray())
+            foreach (Form frmOpen in Application.OpenForms.Cast<Form>().Reverse().ToArray())
             {
-                try
-                {
-                    frmOpen.BeginInvoke(new Action(frmOpen.Close));
-                }
-                catch (Exception)
-                {
-                }
+                frmOpen.BeginInvoke(new Action(frmOpen.Close));
             }
-            m_thrUi.Join(10000);
+            m_mreEnded.WaitOne(10000);
+            Server.Stop();
             Environment.CurrentDirectory = m_strOldDirectory;
         }
     }
