@@ -19,6 +19,9 @@ namespace CysaVio.Tests
     {
         public const string Address = "http://127.0.0.1:8086/";
 
+        //A feed for a run that needs no prices: at a tick in five seconds, the stream stays open through it.
+        public static readonly string[] Idle = { Price("4001", "1.1", "1.2") };
+
         //The runs take turns on one UI thread, as the program has one: Mono's WinForms posts every
         //worker's completion to the thread that ran the first message loop.
         private static readonly BlockingCollection<Action> s_colStarts = new BlockingCollection<Action>();
@@ -47,7 +50,7 @@ namespace CysaVio.Tests
             thrUi.Start();
         }
 
-        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string p_strMode = "demo", string p_strPassword = "secret", Func<string, string, string> p_fnPreferences = null)
+        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string[] p_arArguments = null, Func<string, string, string> p_fnPreferences = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "CysaVio.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
@@ -63,7 +66,7 @@ namespace CysaVio.Tests
             {
                 try
                 {
-                    Program.Main(new[] { "trader", p_strPassword, p_strMode });
+                    Program.Main(p_arArguments ?? new[] { "trader", "secret", "demo" });
                 }
                 catch (Exception ex)
                 {
@@ -114,6 +117,18 @@ namespace CysaVio.Tests
         public void UiLater(Action p_acCall)
         {
             Window.BeginInvoke(p_acCall);
+        }
+
+        //Clicks a dialog's button. A click made through Invoke runs inside Mono's wait for the next message,
+        //so a modal loop would see the dialog's result only at some later message: a repaint of the main
+        //window gives it one at once, as a real click's own messages do.
+        public void Click(Form p_frmDialog, string p_strButton)
+        {
+            p_frmDialog.Invoke(new Action(() =>
+            {
+                ((Button)p_frmDialog.Controls.Find(p_strButton, true)[0]).PerformClick();
+                Window.Invalidate();
+            }));
         }
 
         public T Control<T>(string p_strName) where T : Control

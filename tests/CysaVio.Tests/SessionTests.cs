@@ -14,7 +14,7 @@ namespace CysaVio.Tests
         [InlineData("live", "LIVE.", "CFD_LIVE")]
         public void TheStartLogsInAndTheWindowSubscribesToTheDefaultInstrument(string p_strMode, string p_strShown, string p_strProduct)
         {
-            using (ProgramRun prRun = new ProgramRun(new[] { ProgramRun.Price("4001", "1.1", "1.2") }, p_strMode: p_strMode).Shown())
+            using (ProgramRun prRun = new ProgramRun(new[] { ProgramRun.Price("4001", "1.1", "1.2") }, p_arArguments: new[] { "trader", "secret", p_strMode }).Shown())
             {
                 Assert.Equal(new[] { "<req><body><username>trader</username><productType>" + p_strProduct + "</productType><password>secret</password></body></req>" }, prRun.Requests("public/security/login"));
                 ProgramRun.WaitFor(() => prRun.Ui(() => prRun.Control<TextBox>("txtTradingStatus").Text) == p_strShown, p_strShown);
@@ -22,14 +22,16 @@ namespace CysaVio.Tests
             }
         }
 
-        [Fact]
-        public void AnEmptyPasswordIsRefusedAndShownAndOpensNoWindow()
+        [Theory]
+        [InlineData(new[] { "trader", "", "demo" }, "Login refused: FAILED")]
+        [InlineData(new[] { "trader", "secret" }, "Usage: CysaVio.exe <username> <password> demo|live")]
+        public void ARefusedLoginOrAMissingArgumentIsShownAndOpensNoWindow(string[] p_arArguments, string p_strShown)
         {
-            using (ProgramRun prRun = new ProgramRun(new string[0], p_strPassword: ""))
+            using (ProgramRun prRun = new ProgramRun(new string[0], p_arArguments: p_arArguments))
             {
                 string strText;
                 Form frmMessage = ProgramRun.MessageBox(out strText);
-                Assert.Equal("Login refused: FAILED", strText);
+                Assert.Equal(p_strShown, strText);
                 Assert.Empty(Application.OpenForms.OfType<frmDORSANIXMain>());
                 frmMessage.Invoke(new Action(frmMessage.Close));
                 ProgramRun.WaitFor(() => prRun.Ended, "the start to end");
