@@ -52,13 +52,14 @@ namespace CysaVio
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.BackColor = System.Drawing.Color.White;
+            this.btnOK.ForeColor = System.Drawing.Color.Maroon;
             this.btnOK.Location = new System.Drawing.Point(173, 70);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 2;
             this.btnOK.Text = "OK";
-            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.UseVisualStyleBackColor = false;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // AboutBox

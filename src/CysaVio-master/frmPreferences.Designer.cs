@@ -136,13 +136,13 @@ namespace CysaVio
             // 
             // btnOK
             // 
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             this.btnOK.Location = new System.Drawing.Point(216, 254);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 11;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnCancel
             // 

@@ -125,23 +125,27 @@ namespace CysaVio
             // 
             // btnPlace
             // 
-            this.btnPlace.Click += new System.EventHandler(this.btnPlace_Click);
+            this.btnPlace.BackColor = System.Drawing.Color.White;
+            this.btnPlace.ForeColor = System.Drawing.Color.Maroon;
             this.btnPlace.Location = new System.Drawing.Point(92, 146);
             this.btnPlace.Name = "btnPlace";
             this.btnPlace.Size = new System.Drawing.Size(75, 23);
             this.btnPlace.TabIndex = 10;
             this.btnPlace.Text = "&Place";
-            this.btnPlace.UseVisualStyleBackColor = true;
+            this.btnPlace.UseVisualStyleBackColor = false;
+            this.btnPlace.Click += new System.EventHandler(this.btnPlace_Click);
             // 
             // btnCancel
             // 
+            this.btnCancel.BackColor = System.Drawing.Color.White;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.ForeColor = System.Drawing.Color.Maroon;
             this.btnCancel.Location = new System.Drawing.Point(173, 146);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 11;
             this.btnCancel.Text = "&Cancel";
-            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.UseVisualStyleBackColor = false;
             // 
             // frmTradeTicket
             // 

@@ -241,7 +241,7 @@ namespace ZedGraph
                 DrawGrid(p_gGraphics, XAxis, XAxis.MajorGrid, XAxis.Scale.MajorStep, rctChart, true);
                 DrawGrid(p_gGraphics, YAxis, YAxis.MajorGrid, YAxis.Scale.MajorStep, rctChart, false);
 
-                //Scale numbers, each X number left out where it would run into the one before.
+                //Scale numbers, each left out where it would run into the one before.
                 float fLastRight = float.MinValue;
                 foreach (double dblValue in XAxis.Scale.Steps(XAxis.Scale.MajorStep))
                 {
@@ -254,10 +254,16 @@ namespace ZedGraph
                         fLastRight = fX + fHalfWidth;
                     }
                 }
-                float fYHalfHeight = fntYScale.GetHeight(p_gGraphics) / 2;
+                float fYHeight = fntYScale.GetHeight(p_gGraphics);
+                float fLastTop = float.MaxValue;
                 foreach (double dblValue in YAxis.Scale.Steps(YAxis.Scale.MajorStep))
                 {
-                    DrawText(p_gGraphics, Format(dblValue), fntYScale, YAxis.Scale.FontSpec.FontColor, fLeft - 2, YAxis.Scale.ToPixel(dblValue, fBottom, fTop) - fYHalfHeight, 1);
+                    float fY = YAxis.Scale.ToPixel(dblValue, fBottom, fTop) - fYHeight / 2;
+                    if (fY + fYHeight < fLastTop)
+                    {
+                        DrawText(p_gGraphics, Format(dblValue), fntYScale, YAxis.Scale.FontSpec.FontColor, fLeft - 2, fY, 1);
+                        fLastTop = fY;
+                    }
                 }
 
                 DrawText(p_gGraphics, XAxis.Title.Text, fntXTitle, XAxis.Title.FontSpec.FontColor, (fLeft + fRight) / 2, fBottom + 2 + fntXScale.GetHeight(p_gGraphics), 0.5f);
