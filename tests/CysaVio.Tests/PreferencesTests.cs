@@ -48,7 +48,7 @@ namespace CysaVio.Tests
             using (ProgramRun prRun = new ProgramRun(Feed).Shown())
             {
                 prRun.Click(OpenPreferences(prRun, "GBPUSD", prRun.Folder), "btnCancel");
-                ProgramRun.WaitFor(() => !Application.OpenForms.OfType<frmPreferences>().Any(), "the dialog to close");
+                ProgramRun.WaitFor(() => !ProgramRun.OpenForms().OfType<frmPreferences>().Any(), "the dialog to close");
                 BusinessModule bmPreferences = prRun.Field<BusinessModule>("Bm");
                 Assert.Equal(new object[] { "EURUSD", false, "EURUSD" }, prRun.Ui(() => new object[] { bmPreferences.DefaultInstrument, bmPreferences.SaveData, prRun.Field<GraphPane>("MainChart").Title.Text }));
             }
@@ -64,7 +64,7 @@ namespace CysaVio.Tests
                 string[] arShown = (string[])frmAbout.Invoke(new Func<string[]>(() => new[] { frmAbout.Controls["lblProductName"].Text, frmAbout.Controls["lblVersion"].Text }));
                 Assert.Equal(new[] { "CysaVio", "Version " + typeof(frmDORSANIXMain).Assembly.GetName().Version }, arShown);
                 frmAbout.Invoke(new Action(() => ((Button)frmAbout.Controls["btnOK"]).PerformClick()));
-                ProgramRun.WaitFor(() => !Application.OpenForms.OfType<AboutBox>().Any(), "the About box to close");
+                ProgramRun.WaitFor(() => !ProgramRun.OpenForms().OfType<AboutBox>().Any(), "the About box to close");
             }
         }
     }

@@ -89,13 +89,21 @@ namespace CysaVio.Tests
         //Waits for the main window to be shown and to have subscribed to its default instrument.
         public ProgramRun Shown()
         {
-            WaitFor(() => (Window = Application.OpenForms.OfType<frmDORSANIXMain>().FirstOrDefault()) != null || Ended, "the main window");
-            if (Window == null)
+            try
             {
-                throw new InvalidOperationException("The start ended without a window", m_exFailure);
+                WaitFor(() => (Window = OpenForms().OfType<frmDORSANIXMain>().FirstOrDefault()) != null || Ended, "the main window");
+                if (Window == null)
+                {
+                    throw new InvalidOperationException("The start ended without a window", m_exFailure);
+                }
+                WaitFor(() => Requests("secure/subscribe").Length > 0, "the first subscription");
+                return this;
             }
-            WaitFor(() => Requests("secure/subscribe").Length > 0, "the first subscription");
-            return this;
+            catch (Exception)
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public bool Ended
@@ -120,15 +128,23 @@ namespace CysaVio.Tests
         }
 
         //Clicks a dialog's button. A click made through Invoke runs inside Mono's wait for the next message,
-        //so a modal loop would see the dialog's result only at some later message: a repaint of the main
-        //window gives it one at once, as a real click's own messages do.
+        //so a modal loop sees the dialog's result only at a later message: Wake gives it one at once, as a
+        //real click's own messages do.
         public void Click(Form p_frmDialog, string p_strButton)
         {
             p_frmDialog.Invoke(new Action(() =>
             {
                 ((Button)p_frmDialog.Controls.Find(p_strButton, true)[0]).PerformClick();
-                Window.Invalidate();
+                Wake();
             }));
+        }
+
+        //Posts an empty message to the main window, on its thread.
+        private void Wake()
+        {
+            Type tMsg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo miPost = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), tMsg, typeof(IntPtr), typeof(IntPtr) }, null);
+            miPost.Invoke(null, new object[] { Window.Handle, Enum.ToObject(tMsg, 0), IntPtr.Zero, IntPtr.Zero });
         }
 
         public T Control<T>(string p_strName) where T : Control
@@ -167,15 +183,21 @@ namespace CysaVio.Tests
         public static Form MessageBox(out string o_strText)
         {
             Form frmMessage = null;
-            WaitFor(() => (frmMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, "a message box");
+            WaitFor(() => (frmMessage = OpenForms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, "a message box");
             o_strText = (string)Get(frmMessage, "msgbox_text");
             return frmMessage;
+        }
+
+        //The forms open now, without those of an ended run that are still on the way out.
+        public static Form[] OpenForms()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && !f.IsDisposed).ToArray();
         }
 
         public static T OpenForm<T>() where T : Form
         {
             T frmOpen = null;
-            WaitFor(() => (frmOpen = Application.OpenForms.OfType<T>().FirstOrDefault()) != null, typeof(T).Name + " to open");
+            WaitFor(() => (frmOpen = OpenForms().OfType<T>().FirstOrDefault()) != null, typeof(T).Name + " to open");
             return frmOpen;
         }
 
@@ -199,13 +221,35 @@ namespace CysaVio.Tests
 
         public void Dispose()
         {
-            foreach (Form frmOpen in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+            try
             {
-                frmOpen.BeginInvoke(new Action(frmOpen.Close));
+                //A form may go between the look and the call, as the program ends.
+                foreach (Form frmOpen in OpenForms().Reverse())
+                {
+                    CallLater(frmOpen, frmOpen.Close);
+                }
+                if (Window != null)
+                {
+                    CallLater(Window, Wake);
+                }
+                m_mreEnded.WaitOne(10000);
             }
-            m_mreEnded.WaitOne(10000);
-            Server.Stop();
-            Environment.CurrentDirectory = m_strOldDirectory;
+            finally
+            {
+                Server.Stop();
+                Environment.CurrentDirectory = m_strOldDirectory;
+            }
+        }
+
+        private static void CallLater(Control p_cControl, Action p_acCall)
+        {
+            try
+            {
+                p_cControl.BeginInvoke(p_acCall);
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
     }
 }

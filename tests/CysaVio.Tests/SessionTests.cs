@@ -32,7 +32,7 @@ namespace CysaVio.Tests
                 string strText;
                 Form frmMessage = ProgramRun.MessageBox(out strText);
                 Assert.Equal(p_strShown, strText);
-                Assert.Empty(Application.OpenForms.OfType<frmDORSANIXMain>());
+                Assert.Empty(ProgramRun.OpenForms().OfType<frmDORSANIXMain>());
                 frmMessage.Invoke(new Action(frmMessage.Close));
                 ProgramRun.WaitFor(() => prRun.Ended, "the start to end");
                 Assert.Empty(prRun.Requests("push/stream"));

@@ -49,7 +49,7 @@ namespace CysaVio.Tests
         private static void Place(ProgramRun p_prRun, frmTradeTicket p_frmTicket, int p_nOrders)
         {
             p_prRun.Click(p_frmTicket, "btnPlace");
-            ProgramRun.WaitFor(() => Application.OpenForms.OfType<frmTradeTicket>().Count() == 0 && p_prRun.Requests("secure/trade/placeOrder").Length == p_nOrders, "the ticket to close");
+            ProgramRun.WaitFor(() => ProgramRun.OpenForms().OfType<frmTradeTicket>().Count() == 0 && p_prRun.Requests("secure/trade/placeOrder").Length == p_nOrders, "the ticket to close");
         }
 
         private static void WaitForTheRow(ProgramRun p_prRun)
@@ -91,7 +91,7 @@ namespace CysaVio.Tests
                 prRun.Click(frmTicket, "btnPlace");
                 Assert.True((bool)frmTicket.Invoke(new System.Func<bool>(() => frmTicket.Visible)));
                 prRun.Click(frmTicket, "btnCancel");
-                ProgramRun.WaitFor(() => Application.OpenForms.OfType<frmTradeTicket>().Count() == 0, "the ticket to close");
+                ProgramRun.WaitFor(() => ProgramRun.OpenForms().OfType<frmTradeTicket>().Count() == 0, "the ticket to close");
                 Assert.Empty(prRun.Requests("secure/trade/placeOrder"));
                 Assert.Empty(Rows(prRun));
             }
