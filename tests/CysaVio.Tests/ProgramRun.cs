@@ -13,8 +13,8 @@ using Xunit;
 
 namespace CysaVio.Tests
 {
-    //Starts the trading server stand-in with a feed, then the program's own start (Program.Main) on a
-    //UI thread of its own, in a working folder holding the shipped data files, as a user would.
+    //Starts the trading server stand-in with a feed, then the program's own start (Program.Main) on the
+    //tests' UI thread, in a working folder holding the shipped data files, as a user would.
     internal sealed class ProgramRun : IDisposable
     {
         public const string Address = "http://127.0.0.1:8086/";
