@@ -15,11 +15,6 @@ namespace CysaVio.Tests
     {
         private const string Levels = "4001|10@1.10;20@1.09;30@1.08;40@1.07;50@1.06|11@1.11;21@1.12;31@1.13;41@1.14;51@1.15";
 
-        private static List<frmInstrument> Panels(ProgramRun p_prRun)
-        {
-            return p_prRun.Ui(() => p_prRun.Field<List<frmInstrument>>("InstrumentContainer").ToList());
-        }
-
         private static void DoubleClick(ProgramRun p_prRun, string p_strNode)
         {
             p_prRun.Ui(() =>
@@ -52,7 +47,7 @@ namespace CysaVio.Tests
                 Assert.Equal(arExpected, arTree);
 
                 string strDefaultId = xdSecurities.SelectSingleNode("//instrument[text()='" + strDefault + "']").NextSibling.InnerText;
-                frmInstrument frmPanel = Assert.Single(Panels(prRun));
+                frmInstrument frmPanel = Assert.Single(prRun.Panels());
                 Assert.Equal(strDefault, prRun.Ui(() => frmPanel.txtInstrument.Text));
                 Assert.Equal(strDefaultId, frmPanel.Tag);
                 Assert.Equal(strDefaultId, prRun.Field<BusinessModule>("Bm").InstrumentID);
@@ -65,7 +60,7 @@ namespace CysaVio.Tests
         {
             using (ProgramRun prRun = new ProgramRun(new[] { Levels }).Shown())
             {
-                frmInstrument frmPanel = Panels(prRun)[0];
+                frmInstrument frmPanel = prRun.Panels()[0];
                 ProgramRun.WaitFor(() => prRun.Ui(() => frmPanel.txtOfferQty5.Text) == "51", "the fifth offer level");
                 string[] arShown = prRun.Ui(() => new[]
                 {
@@ -85,20 +80,20 @@ namespace CysaVio.Tests
             using (ProgramRun prRun = new ProgramRun(ProgramRun.Idle, 5000).Shown())
             {
                 DoubleClick(prRun, "GBPUSD");
-                Assert.Equal(new[] { "EURUSD", "GBPUSD" }, Panels(prRun).Select(p => p.txtInstrument.Text));
-                Assert.Equal("4002", Panels(prRun)[1].Tag);
+                Assert.Equal(new[] { "EURUSD", "GBPUSD" }, prRun.Panels().Select(p => p.txtInstrument.Text));
+                Assert.Equal("4002", prRun.Panels()[1].Tag);
                 Assert.Equal(new[] { ProgramRun.Subscription("4001"), ProgramRun.Subscription("4002"), ProgramRun.Subscription("orderBookStatus") }, prRun.Requests("secure/subscribe"));
 
                 DoubleClick(prRun, "GBPUSD");
                 DoubleClick(prRun, "Commodities");
                 DoubleClick(prRun, "fx");
-                Assert.Equal(2, Panels(prRun).Count);
+                Assert.Equal(2, prRun.Panels().Count);
 
                 foreach (string strInstrument in new[] { "EURGBP", "USDJPY", "AUDUSD", "UK100", "Gold" })
                 {
                     DoubleClick(prRun, strInstrument);
                 }
-                Assert.Equal(new[] { "EURUSD", "GBPUSD", "EURGBP", "USDJPY", "AUDUSD", "UK100" }, Panels(prRun).Select(p => p.txtInstrument.Text));
+                Assert.Equal(new[] { "EURUSD", "GBPUSD", "EURGBP", "USDJPY", "AUDUSD", "UK100" }, prRun.Panels().Select(p => p.txtInstrument.Text));
                 Assert.DoesNotContain(ProgramRun.Subscription("100637"), prRun.Requests("secure/subscribe"));
                 Assert.Equal(6, prRun.Ui(() => prRun.Control<Panel>("pnlDataDisplay").Controls.Count));
             }
@@ -111,8 +106,8 @@ namespace CysaVio.Tests
             {
                 DoubleClick(prRun, "GBPUSD");
                 DoubleClick(prRun, "Gold");
-                prRun.Ui(() => Panels(prRun)[1].btnClose.PerformClick());
-                Assert.Equal(new[] { "EURUSD", "Gold" }, Panels(prRun).Select(p => p.txtInstrument.Text));
+                prRun.Ui(() => prRun.Panels()[1].btnClose.PerformClick());
+                Assert.Equal(new[] { "EURUSD", "Gold" }, prRun.Panels().Select(p => p.txtInstrument.Text));
                 Assert.Equal(new[] { "EURUSD", "Gold" }, prRun.Ui(() => prRun.Control<Panel>("pnlDataDisplay").Controls.Cast<frmInstrument>().Select(p => p.txtInstrument.Text).ToArray()));
                 Assert.Equal(new[] { ProgramRun.Subscription("4002") }, prRun.Requests("secure/unsubscribe"));
             }
@@ -125,9 +120,9 @@ namespace CysaVio.Tests
             using (ProgramRun prRun = new ProgramRun(arFeed, 50).Shown())
             {
                 DoubleClick(prRun, "GBPUSD");
-                ProgramRun.WaitFor(() => prRun.Ui(() => Panels(prRun)[1].txtInstrument.Text) == "GBPUSD Closed", "the status");
+                ProgramRun.WaitFor(() => prRun.Ui(() => prRun.Panels()[1].txtInstrument.Text) == "GBPUSD Closed", "the status");
                 ProgramRun.WaitFor(() => prRun.Requests("push/stream").Length > 2, "the whole feed to be played");
-                Assert.Equal("EURUSD", prRun.Ui(() => Panels(prRun)[0].txtInstrument.Text));
+                Assert.Equal("EURUSD", prRun.Ui(() => prRun.Panels()[0].txtInstrument.Text));
             }
         }
 

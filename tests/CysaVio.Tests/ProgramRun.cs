@@ -147,6 +147,12 @@ namespace CysaVio.Tests
             miPost.Invoke(null, new object[] { Window.Handle, Enum.ToObject(tMsg, 0), IntPtr.Zero, IntPtr.Zero });
         }
 
+        //The main window's instrument panels, in the order it opened them.
+        public List<frmInstrument> Panels()
+        {
+            return Ui(() => Field<List<frmInstrument>>("InstrumentContainer").ToList());
+        }
+
         public T Control<T>(string p_strName) where T : Control
         {
             return (T)Window.Controls.Find(p_strName, true)[0];

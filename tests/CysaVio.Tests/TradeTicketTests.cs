@@ -25,7 +25,8 @@ namespace CysaVio.Tests
         //Opens the first panel's ticket and fills it in; p_strStopPrice null for a market order.
         private static frmTradeTicket OpenTicket(ProgramRun p_prRun, string p_strQty, string p_strStopPrice)
         {
-            p_prRun.UiLater(() => p_prRun.Field<System.Collections.Generic.List<frmInstrument>>("InstrumentContainer")[0].btnTrade.PerformClick());
+            frmInstrument frmPanel = p_prRun.Panels()[0];
+            p_prRun.UiLater(() => frmPanel.btnTrade.PerformClick());
             frmTradeTicket frmTicket = ProgramRun.OpenForm<frmTradeTicket>();
             frmTicket.Invoke(new System.Action(() =>
             {
@@ -43,7 +44,8 @@ namespace CysaVio.Tests
 
         private static void WaitForAPrice(ProgramRun p_prRun)
         {
-            ProgramRun.WaitFor(() => p_prRun.Ui(() => p_prRun.Field<System.Collections.Generic.List<frmInstrument>>("InstrumentContainer")[0].txtBid1.Text) != "", "a price");
+            frmInstrument frmPanel = p_prRun.Panels()[0];
+            ProgramRun.WaitFor(() => p_prRun.Ui(() => frmPanel.txtBid1.Text) != "", "a price");
         }
 
         private static void Place(ProgramRun p_prRun, frmTradeTicket p_frmTicket, int p_nOrders)
