@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Xml;
 
 namespace CysaVio
@@ -9,6 +11,13 @@ namespace CysaVio
     {
         private string m_strUrl;
         private Collection<Rss.Items> m_colItems = new Collection<Rss.Items>();
+
+        //The named time zones of RFC 822 dates, which DateTime does not read but for GMT.
+        private static readonly Dictionary<string, string> s_dicZones = new Dictionary<string, string>
+        {
+            { "UT", "+0000" }, { "Z", "+0000" }, { "EST", "-0500" }, { "EDT", "-0400" }, { "CST", "-0600" },
+            { "CDT", "-0500" }, { "MST", "-0700" }, { "MDT", "-0600" }, { "PST", "-0800" }, { "PDT", "-0700" }
+        };
 
         public string Url
         {
@@ -30,9 +39,20 @@ namespace CysaVio
             foreach (XmlNode xnItem in xdFeed.SelectNodes("/rss/channel/item"))
             {
                 Rss.Items itmItem = new Rss.Items();
-                itmItem.Title = xnItem.SelectSingleNode("title").InnerText;
-                itmItem.Link = xnItem.SelectSingleNode("link").InnerText;
-                itmItem.Date = DateTime.Parse(xnItem.SelectSingleNode("pubDate").InnerText);
+                //An item needs none of its title, link and date.
+                itmItem.Title = xnItem.SelectSingleNode("title")?.InnerText;
+                itmItem.Link = xnItem.SelectSingleNode("link")?.InnerText;
+                XmlNode xnDate = xnItem.SelectSingleNode("pubDate");
+                if (xnDate != null)
+                {
+                    string strDate = xnDate.InnerText.Trim();
+                    string strZone = strDate.Substring(strDate.LastIndexOf(' ') + 1);
+                    if (s_dicZones.ContainsKey(strZone))
+                    {
+                        strDate = strDate.Substring(0, strDate.Length - strZone.Length) + s_dicZones[strZone];
+                    }
+                    itmItem.Date = DateTime.Parse(strDate, CultureInfo.InvariantCulture);
+                }
                 colItems.Add(itmItem);
             }
             m_colItems = colItems;

@@ -82,6 +82,8 @@ namespace CysaVio
                 }
             }
             ReadSecuritiesXMLAndAddTotreeView(xmlSecurities);
+            xmlPrefData.Close();
+            xmlSecurities.Close();
         }
 
         public class DataEventArgs : EventArgs
@@ -208,6 +210,7 @@ namespace CysaVio
 
             byte[] arData = System.Text.Encoding.UTF8.GetBytes(XMLRequests.BuildPushStreamXML());
             hwrRequest.Headers.Add("Accept-Encoding:gzip");
+            hwrRequest.AutomaticDecompression = DecompressionMethods.GZip;
             hwrRequest.Headers["Cookie"] = m_strCookie;
             hwrRequest.ContentType = "text/xml";
             hwrRequest.ContentLength = arData.Length;
@@ -215,10 +218,11 @@ namespace CysaVio
             Stream sReqStream = hwrRequest.GetRequestStream();
             sReqStream.Write(arData, 0, arData.Length);
             sReqStream.Close();
+            HttpWebResponse hwrResponse = null;
             
             try
             {
-                HttpWebResponse hwrResponse = (HttpWebResponse)hwrRequest.GetResponse();
+                hwrResponse = (HttpWebResponse)hwrRequest.GetResponse();
                 Stream streamData = hwrResponse.GetResponseStream();
 
                 XmlReaderSettings readSettings = new XmlReaderSettings();
@@ -228,7 +232,7 @@ namespace CysaVio
 
                 do
                 {
-                    if (e.Cancel)
+                    if (bwStreamData.CancellationPending)
                     {
                         break;
                     }
@@ -253,6 +257,10 @@ namespace CysaVio
             finally
             {
                 sReqStream.Close();
+                if (hwrResponse != null)
+                {
+                    hwrResponse.Close();
+                }
                 bwStreamData.CancelAsync();
             }
         }
@@ -1026,7 +1034,7 @@ namespace CysaVio
                 frmSecurity.Height = pnlDataDisplay.Height;
                 frmSecurity.Dock = DockStyle.Left;
                 pnlDataDisplay.Controls.Add(frmSecurity);
-                frmSecurity.btnClose.Name = Convert.ToString(InstrumentContainer.Count + 1);
+                frmSecurity.btnClose.Name = p_strInstrumentID;
                 frmSecurity.btnTrade.Name = p_strInstrumentID;
                 frmSecurity.btnClose.Click += new EventHandler(RemoveInstrumentClick);
                 frmSecurity.btnTrade.Click += new EventHandler(ExecuteTradeClick);
@@ -1110,7 +1118,6 @@ namespace CysaVio
                     m_bManualTrade = false;
                     TradeTicketContainer.Clear();
                 }
-                return;
             }
             m_bManualTrade = false;
             TradeTicketContainer.Clear();
@@ -1210,8 +1217,15 @@ namespace CysaVio
         private void mnuExit_Click(object sender, EventArgs e)
         {
             m_bUserRequestedShutdown = true;
-            CancelInstrumentStreams();
-            Logout();
+            try
+            {
+                CancelInstrumentStreams();
+                Logout();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             TerminateBWThread();
             Application.Exit();
         }
@@ -1256,7 +1270,16 @@ namespace CysaVio
                     StreamWriter swErrors = new StreamWriter(@"Errors.txt", true);
                     swErrors.Write("Restart ASYNC: " + strTimeStamp + "\r\n");
                     swErrors.Close();
-                    xwrWebRequest.SubmitWebRequest(1);
+                    try
+                    {
+                        xwrWebRequest.SubmitWebRequest(1);
+                    }
+                    catch (Exception ex)
+                    {
+                        swErrors = new StreamWriter(@"Errors.txt", true);
+                        swErrors.Write("Restart ASYNC: " + ex.Message + " " + strTimeStamp + "\r\n");
+                        swErrors.Close();
+                    }
                     xwrWebRequest.Subscribe.Clear();
                     bwStreamData.RunWorkerAsync();
 		        }
@@ -1316,7 +1339,6 @@ namespace CysaVio
             if (e.ColumnIndex == 4 && e.RowIndex >= 0)//Quick Close.
             {
                 int DblQty = Convert.ToInt16(PositionsContainer[e.RowIndex].TradeQty) * -1;
-                m_nTradeNo--;
                 tiTrade.TypeOfOrder = 1;
                 tiTrade.Instrument = PositionsContainer[e.RowIndex].InstrumentID;
                 tiTrade.OrderQty = DblQty.ToString();
@@ -1329,6 +1351,12 @@ namespace CysaVio
                 xwrWebRequest.SubmitWebRequest(3);
                 PositionsContainer.RemoveAt(e.RowIndex);
                 dgvOrders.Rows.RemoveAt(e.RowIndex);
+                //Rows are found by TradeNo - 1: the later trades move up a row.
+                m_nTradeNo--;
+                for (int nRow = e.RowIndex; nRow <= PositionsContainer.Count - 1; nRow++)
+                {
+                    PositionsContainer[nRow].TradeNo = Convert.ToString(nRow + 1);
+                }
             }
         }
     }

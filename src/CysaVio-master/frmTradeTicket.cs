@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace CysaVio
@@ -28,7 +29,9 @@ namespace CysaVio
         private void btnPlace_Click(object sender, EventArgs e)
         {
             int nQty;
-            if (!int.TryParse(txtQty.Text.Trim(), out nQty) || nQty == 0)
+            decimal dcStopPrice;
+            if (!int.TryParse(txtQty.Text.Trim(), out nQty) || nQty == 0
+                || (!rbMarket.Checked && !decimal.TryParse(txtStopPrice.Text.Trim(), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out dcStopPrice)))
             {
                 return;
             }
@@ -49,7 +52,16 @@ namespace CysaVio
                 tiTrade.GoodUntil = "GoodForDay";
             }
             m_xwrWebRequest.Orders = tiTrade;
-            m_xwrWebRequest.SubmitWebRequest(3);
+            try
+            {
+                m_xwrWebRequest.SubmitWebRequest(3);
+            }
+            catch (Exception ex)
+            {
+                //The ticket stays open: nothing was placed.
+                MessageBox.Show(ex.Message);
+                return;
+            }
             DialogResult = DialogResult.OK;
         }
     }

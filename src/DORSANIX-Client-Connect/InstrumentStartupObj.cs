@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Security;
 using System.Xml;
 
 namespace CysaVio
@@ -562,9 +563,9 @@ namespace CysaVio
 
                 strTmp += @"<req>";
                 strTmp += @"<body>";
-                strTmp = strTmp + @"<username>" + p_strUsername + @"</username>";
+                strTmp = strTmp + @"<username>" + SecurityElement.Escape(p_strUsername) + @"</username>";
                 strTmp = strTmp + @"<productType>" + p_strMarket + @"</productType>";
-                strTmp = strTmp + @"<password>" + p_strPassword + @"</password>";
+                strTmp = strTmp + @"<password>" + SecurityElement.Escape(p_strPassword) + @"</password>";
                 strTmp += @"</body>";
                 strTmp += @"</req>";
 
@@ -645,8 +646,8 @@ namespace CysaVio
                 if (p_ioInstructions.TypeOfOrder == 3 && String.IsNullOrEmpty(p_ioInstructions.Instrument))
                 {
                     strTmp += @"<req>";
-                    strTmp += @"</body>";
-                    strTmp += @"<req>";
+                    strTmp += @"<body></body>";
+                    strTmp += @"</req>";
                 }
                 return strTmp;
             }
@@ -758,7 +759,7 @@ namespace CysaVio
                 else
                 {
                     o_strResult = strStatus;
-                    return true;
+                    return false;
                 }
             }
         }

@@ -1,6 +1,7 @@
 // A plain stand-in for the broker's XML-over-HTTPS trading API, not an exchange.
 // It logs sessions in, keeps their subscriptions, fills market orders at the last best price
 // and plays a feed file as the price stream, so that CysaVio can be run and tested here.
+// Like the broker's server, it gzip-encodes its answers and the stream for a request that accepts gzip.
 //   mono TradingServer.exe <feed file> [listen address, default http://127.0.0.1:8085/] [milliseconds between ticks, default 500]
 // Feed file, one line a tick: a price line "instrumentId|bids|offers" (levels qty@price;qty@price, best first)
 // or a status line "instrumentId|status".
@@ -253,7 +254,7 @@ namespace TradingServer
         {
             p_hlcContext.Response.SendChunked = true;
             p_hlcContext.Response.ContentType = "text/xml";
-            Stream sOutput = p_hlcContext.Response.OutputStream;
+            Output oOutput = new Output(p_hlcContext);
             try
             {
                 foreach (string strLine in m_arFeed)
@@ -271,11 +272,10 @@ namespace TradingServer
                     }
                     if (strEvents.Length > 0)
                     {
-                        byte[] arData = Encoding.UTF8.GetBytes(strEvents);
-                        sOutput.Write(arData, 0, arData.Length);
-                        sOutput.Flush();
+                        oOutput.Write(Encoding.UTF8.GetBytes(strEvents));
                     }
                 }
+                oOutput.Close();
                 p_hlcContext.Response.Close();
             }
             catch (Exception ex)
@@ -323,9 +323,67 @@ namespace TradingServer
         {
             byte[] arData = Encoding.UTF8.GetBytes("<res><header><status>" + (p_bOk ? "OK" : "FAILED") + "</status></header><body>" + p_strBody + "</body></res>");
             p_hlcContext.Response.ContentType = "text/xml";
-            p_hlcContext.Response.ContentLength64 = arData.Length;
-            p_hlcContext.Response.OutputStream.Write(arData, 0, arData.Length);
+            p_hlcContext.Response.SendChunked = true;
+            Output oOutput = new Output(p_hlcContext);
+            oOutput.Write(arData);
+            oOutput.Close();
             p_hlcContext.Response.Close();
+        }
+
+        //A response's body: as it is, or gzip-encoded where the request accepts gzip. The gzip holds stored deflate
+        //blocks, one a write, so that each tick reaches the client at once: Mono's GZipStream sends nothing before it closes.
+        private class Output
+        {
+            private readonly Stream m_sOutput;
+            private readonly bool m_bGzip;
+            private uint m_nCrc = 0xFFFFFFFF;
+            private uint m_nSize;
+
+            public Output(HttpListenerContext p_hlcContext)
+            {
+                m_sOutput = p_hlcContext.Response.OutputStream;
+                m_bGzip = (p_hlcContext.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip");
+                if (m_bGzip)
+                {
+                    p_hlcContext.Response.AddHeader("Content-Encoding", "gzip");
+                    m_sOutput.Write(new byte[] { 0x1f, 0x8b, 8, 0, 0, 0, 0, 0, 0, 0xff }, 0, 10);
+                }
+            }
+
+            public void Write(byte[] p_arData)
+            {
+                if (!m_bGzip)
+                {
+                    m_sOutput.Write(p_arData, 0, p_arData.Length);
+                }
+                for (int nStart = 0; m_bGzip && nStart < p_arData.Length; nStart += 65535)
+                {
+                    int nLength = Math.Min(65535, p_arData.Length - nStart);
+                    m_sOutput.Write(new byte[] { 0, (byte)nLength, (byte)(nLength >> 8), (byte)~nLength, (byte)(~nLength >> 8) }, 0, 5);
+                    m_sOutput.Write(p_arData, nStart, nLength);
+                }
+                foreach (byte bData in p_arData)
+                {
+                    m_nCrc ^= bData;
+                    for (int nBit = 0; nBit < 8; nBit++)
+                    {
+                        m_nCrc = (m_nCrc >> 1) ^ ((m_nCrc & 1) == 1 ? 0xEDB88320 : 0);
+                    }
+                }
+                m_nSize += (uint)p_arData.Length;
+                m_sOutput.Flush();
+            }
+
+            //Ends the gzip: an empty last block, the CRC-32 and the length.
+            public void Close()
+            {
+                uint nCrc = ~m_nCrc;
+                if (m_bGzip)
+                {
+                    m_sOutput.Write(new byte[] { 1, 0, 0, 0xff, 0xff, (byte)nCrc, (byte)(nCrc >> 8), (byte)(nCrc >> 16), (byte)(nCrc >> 24),
+                        (byte)m_nSize, (byte)(m_nSize >> 8), (byte)(m_nSize >> 16), (byte)(m_nSize >> 24) }, 0, 13);
+                }
+            }
         }
     }
 }

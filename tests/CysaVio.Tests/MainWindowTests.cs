@@ -110,6 +110,12 @@ namespace CysaVio.Tests
                 Assert.Equal(new[] { "EURUSD", "Gold" }, prRun.Panels().Select(p => p.txtInstrument.Text));
                 Assert.Equal(new[] { "EURUSD", "Gold" }, prRun.Ui(() => prRun.Control<Panel>("pnlDataDisplay").Controls.Cast<frmInstrument>().Select(p => p.txtInstrument.Text).ToArray()));
                 Assert.Equal(new[] { ProgramRun.Subscription("4002") }, prRun.Requests("secure/unsubscribe"));
+
+                //A panel opened after a close has a close button of its own.
+                DoubleClick(prRun, "USDJPY");
+                prRun.Ui(() => prRun.Panels()[2].btnClose.PerformClick());
+                Assert.Equal(new[] { "EURUSD", "Gold" }, prRun.Panels().Select(p => p.txtInstrument.Text));
+                Assert.Equal(new[] { ProgramRun.Subscription("4002"), ProgramRun.Subscription("4004") }, prRun.Requests("secure/unsubscribe"));
             }
         }
 

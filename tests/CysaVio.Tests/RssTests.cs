@@ -67,5 +67,26 @@ namespace CysaVio.Tests
             Rss.Items itmItem = Assert.Single(rmReader.RssItems);
             Assert.Equal(new object[] { "C", "http://news.example/C", new DateTime(2026, 12, 7, 12, 0, 0, DateTimeKind.Utc) }, new object[] { itmItem.Title, itmItem.Link, itmItem.Date.ToUniversalTime() });
         }
+
+        [Fact]
+        public void GetFeedTakesItemsWithoutTheOptionalElementsAndDatesInAnyZoneAndCulture()
+        {
+            string strFile = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "CysaVio.Tests", Guid.NewGuid().ToString("N"))).FullName, "feed.xml");
+            File.WriteAllText(strFile, "<rss version=\"2.0\"><channel><item><title>Bare</title></item><item><description>Zoned</description><pubDate>Mon, 07 Dec 2026 12:00:00 EST</pubDate></item></channel></rss>");
+            RssManager rmReader = new RssManager();
+            rmReader.Url = strFile;
+            System.Globalization.CultureInfo ciOld = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                rmReader.GetFeed();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = ciOld;
+            }
+            Assert.Equal(new object[] { "Bare", null, null, null }, new object[] { rmReader.RssItems[0].Title, rmReader.RssItems[0].Link, rmReader.RssItems[1].Title, rmReader.RssItems[1].Link });
+            Assert.Equal(new DateTime(2026, 12, 7, 17, 0, 0, DateTimeKind.Utc), rmReader.RssItems[1].Date.ToUniversalTime());
+        }
     }
 }

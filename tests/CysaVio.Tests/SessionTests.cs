@@ -10,13 +10,13 @@ namespace CysaVio.Tests
     public class SessionTests
     {
         [Theory]
-        [InlineData("demo", "DEMO.", "CFD_DEMO")]
-        [InlineData("live", "LIVE.", "CFD_LIVE")]
-        public void TheStartLogsInAndTheWindowSubscribesToTheDefaultInstrument(string p_strMode, string p_strShown, string p_strProduct)
+        [InlineData("demo", "DEMO.", "CFD_DEMO", "secret", "secret")]
+        [InlineData("live", "LIVE.", "CFD_LIVE", "a<b&c", "a&lt;b&amp;c")]
+        public void TheStartLogsInAndTheWindowSubscribesToTheDefaultInstrument(string p_strMode, string p_strShown, string p_strProduct, string p_strPassword, string p_strSent)
         {
-            using (ProgramRun prRun = new ProgramRun(new[] { ProgramRun.Price("4001", "1.1", "1.2") }, p_arArguments: new[] { "trader", "secret", p_strMode }).Shown())
+            using (ProgramRun prRun = new ProgramRun(new[] { ProgramRun.Price("4001", "1.1", "1.2") }, p_arArguments: new[] { "trader", p_strPassword, p_strMode }).Shown())
             {
-                Assert.Equal(new[] { "<req><body><username>trader</username><productType>" + p_strProduct + "</productType><password>secret</password></body></req>" }, prRun.Requests("public/security/login"));
+                Assert.Equal(new[] { "<req><body><username>trader</username><productType>" + p_strProduct + "</productType><password>" + p_strSent + "</password></body></req>" }, prRun.Requests("public/security/login"));
                 ProgramRun.WaitFor(() => prRun.Ui(() => prRun.Control<TextBox>("txtTradingStatus").Text) == p_strShown, p_strShown);
                 Assert.Contains(ProgramRun.Subscription("4001"), prRun.Requests("secure/subscribe"));
             }

@@ -22,10 +22,10 @@ namespace CysaVio.Tests
             return new XMLObjects().BuildOrderXML(tiTrade);
         }
 
-        //Opens the first panel's ticket and fills it in; p_strStopPrice null for a market order.
-        private static frmTradeTicket OpenTicket(ProgramRun p_prRun, string p_strQty, string p_strStopPrice)
+        //Opens a panel's ticket, the first one's by default, and fills it in; p_strStopPrice null for a market order.
+        private static frmTradeTicket OpenTicket(ProgramRun p_prRun, string p_strQty, string p_strStopPrice, int p_nPanel = 0)
         {
-            frmInstrument frmPanel = p_prRun.Panels()[0];
+            frmInstrument frmPanel = p_prRun.Panels()[p_nPanel];
             p_prRun.UiLater(() => frmPanel.btnTrade.PerformClick());
             frmTradeTicket frmTicket = ProgramRun.OpenForm<frmTradeTicket>();
             frmTicket.Invoke(new System.Action(() =>
@@ -54,9 +54,9 @@ namespace CysaVio.Tests
             ProgramRun.WaitFor(() => ProgramRun.OpenForms().OfType<frmTradeTicket>().Count() == 0 && p_prRun.Requests("secure/trade/placeOrder").Length == p_nOrders, "the ticket to close");
         }
 
-        private static void WaitForTheRow(ProgramRun p_prRun)
+        private static void WaitForTheRow(ProgramRun p_prRun, int p_nRows = 1)
         {
-            ProgramRun.WaitFor(() => Rows(p_prRun).Length == 1 && Rows(p_prRun)[0][3] != null, "the order's row");
+            ProgramRun.WaitFor(() => Rows(p_prRun).Length == p_nRows && Rows(p_prRun)[p_nRows - 1][3] != null, "the order's row");
         }
 
         [Fact]
@@ -83,7 +83,7 @@ namespace CysaVio.Tests
         }
 
         [Fact]
-        public void TheTicketPlacesNothingUntilTheQuantityIsAWholeNumberOtherThanZero()
+        public void TheTicketPlacesNothingUntilTheQuantityIsAWholeNumberOtherThanZeroAndTheStopPriceANumber()
         {
             using (ProgramRun prRun = new ProgramRun(Feed, 300).Shown())
             {
@@ -91,6 +91,16 @@ namespace CysaVio.Tests
                 prRun.Click(frmTicket, "btnPlace");
                 frmTicket.Invoke(new System.Action(() => frmTicket.txtQty.Text = "1.5"));
                 prRun.Click(frmTicket, "btnPlace");
+                foreach (string strStopPrice in new[] { "", "abc" })
+                {
+                    frmTicket.Invoke(new System.Action(() =>
+                    {
+                        frmTicket.txtQty.Text = "2";
+                        frmTicket.rbStop.Checked = true;
+                        frmTicket.txtStopPrice.Text = strStopPrice;
+                    }));
+                    prRun.Click(frmTicket, "btnPlace");
+                }
                 Assert.True((bool)frmTicket.Invoke(new System.Func<bool>(() => frmTicket.Visible)));
                 prRun.Click(frmTicket, "btnCancel");
                 ProgramRun.WaitFor(() => ProgramRun.OpenForms().OfType<frmTradeTicket>().Count() == 0, "the ticket to close");
@@ -100,9 +110,30 @@ namespace CysaVio.Tests
         }
 
         [Fact]
+        public void AnOrderTheServerRefusesIsShownAndTheTicketStaysOpen()
+        {
+            //No price has come for the instrument yet: the stand-in refuses the order.
+            using (ProgramRun prRun = new ProgramRun(ProgramRun.Idle, 5000).Shown())
+            {
+                frmTradeTicket frmTicket = OpenTicket(prRun, "3", null);
+                frmTicket.BeginInvoke(new System.Action(((Button)frmTicket.Controls.Find("btnPlace", true)[0]).PerformClick));
+                string strText;
+                Form frmMessage = ProgramRun.MessageBox(out strText);
+                Assert.Equal("Error Placing trade. Encounterd while attempting PlaceOrder action.", strText);
+                frmMessage.Invoke(new System.Action(frmMessage.Close));
+                Assert.True((bool)frmTicket.Invoke(new System.Func<bool>(() => frmTicket.Visible)));
+                prRun.Click(frmTicket, "btnCancel");
+                ProgramRun.WaitFor(() => ProgramRun.OpenForms().OfType<frmTradeTicket>().Count() == 0, "the ticket to close");
+                Assert.Single(prRun.Requests("secure/trade/placeOrder"));
+                Assert.Empty(Rows(prRun));
+            }
+        }
+
+        [Fact]
         public void QuickCloseSendsTheOppositeMarketOrderAndRemovesTheRow()
         {
-            using (ProgramRun prRun = new ProgramRun(Feed, 300).Shown())
+            string[] arFeed = { ProgramRun.Price("4001", "1.1", "1.2"), ProgramRun.Price("4002", "2.1", "2.2") };
+            using (ProgramRun prRun = new ProgramRun(arFeed, 300).Shown())
             {
                 WaitForAPrice(prRun);
                 Place(prRun, OpenTicket(prRun, "3", null), 1);
@@ -110,6 +141,19 @@ namespace CysaVio.Tests
                 prRun.Ui(() => ProgramRun.Raise(prRun.Control<DataGridView>("dgvOrders"), "OnCellClick", new DataGridViewCellEventArgs(4, 0)));
                 Assert.Equal(Order(1, "-3", "Immediate", ""), prRun.Requests("secure/trade/placeOrder")[1]);
                 Assert.Empty(Rows(prRun));
+
+                //Closing an earlier trade moves the later ones up a row, where their fills go.
+                prRun.Ui(() => prRun.Window.CreateNewSecurityPanel("GBPUSD", "4002"));
+                Place(prRun, OpenTicket(prRun, "1", null), 3);
+                WaitForTheRow(prRun);
+                Place(prRun, OpenTicket(prRun, "2", null), 4);
+                WaitForTheRow(prRun, 2);
+                Place(prRun, OpenTicket(prRun, "5", null, 1), 5);
+                WaitForTheRow(prRun, 3);
+                prRun.Ui(() => ProgramRun.Raise(prRun.Control<DataGridView>("dgvOrders"), "OnCellClick", new DataGridViewCellEventArgs(4, 0)));
+                int nTicks = prRun.Ui(() => prRun.Field<int>("m_nMainChartTicCount"));
+                ProgramRun.WaitFor(() => prRun.Ui(() => prRun.Field<int>("m_nMainChartTicCount")) > nTicks + 1, "the close's fill");
+                Assert.Equal(new[] { "4001", "4002" }, Rows(prRun).Select(r => r[1]));
             }
         }
     }

@@ -106,6 +106,7 @@ namespace CysaVio
                     m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/trade/cancel");
                 }
                 m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildOrderXML(this.Orders));
             }
 
             if (p_nRequestType == 5)
@@ -119,6 +120,7 @@ namespace CysaVio
                     m_Request = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS + "secure/trade/placeStop");
                 }
                 m_Request.Method = "POST";
+                m_requestedBytes = Encoding.UTF8.GetBytes(XMLRequests.BuildOrderXML(this.Orders));
             }
             if (p_nRequestType == 6)
             {
@@ -164,6 +166,7 @@ namespace CysaVio
             {
                 //Add the common headers and specific ones
                 m_Request.Headers.Add("Accept-Encoding:gzip");
+                m_Request.AutomaticDecompression = DecompressionMethods.GZip;
                 m_Request.Headers["Cookie"] = m_strCookie;
                 m_Request.ContentType = "text/xml";
                 m_Request.ContentLength = m_requestedBytes.Length;
@@ -179,9 +182,16 @@ namespace CysaVio
             }
             catch (System.Exception)
             {
+                throw;
             }
             finally
             {
+                //A failed request leaves neither its subscription nor its request stream behind.
+                m_arSubscriptions.Clear();
+                if (m_RequestStream != null)
+                {
+                    m_RequestStream.Close();
+                }
                 if (m_StreamReader != null)
                 {
                     m_StreamReader.Dispose();
@@ -221,18 +231,20 @@ namespace CysaVio
             {
                 Boolean m_bCancelOrder;
                 m_bCancelOrder = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
+                if (!m_bCancelOrder)
+                {
+                    throw new XMLPlaceOrderException("Error cancelling order. Encountered while attempting Cancel action.");
+                }
             }
 
             if (p_nRequest == 5)
             {
                 Boolean m_bPlaceStop;
                 m_bPlaceStop = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
-            }
-
-            if (p_nRequest == 5)
-            {
-                Boolean m_bPlaceStop;
-                m_bPlaceStop = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
+                if (!m_bPlaceStop)
+                {
+                    throw new XMLPlaceOrderException("Error placing stop. Encountered while attempting PlaceStop action.");
+                }
             }
         }
     }
