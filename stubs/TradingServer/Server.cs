@@ -1,7 +1,8 @@
 // A plain stand-in for the broker's XML-over-HTTPS trading API, not an exchange.
 // It logs sessions in, keeps their subscriptions, fills market orders at the last best price
 // and plays a feed file as the price stream, so that CysaVio can be run and tested here.
-// Like the broker's server, it gzip-encodes its answers and the stream for a request that accepts gzip.
+// It gzip-encodes its answers to a request that accepts gzip, as the broker's server does, but the price stream only
+// where it is made so: Mono's GZipStream sends its stream only when it closes, and reads one only in blocks of kilobytes.
 //   mono TradingServer.exe <feed file> [listen address, default http://127.0.0.1:8085/] [milliseconds between ticks, default 500]
 // Feed file, one line a tick: a price line "instrumentId|bids|offers" (levels qty@price;qty@price, best first)
 // or a status line "instrumentId|status".
@@ -9,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -29,6 +31,7 @@ namespace TradingServer
         private HttpListener m_hlListener = new HttpListener();
         private string[] m_arFeed;
         private int m_nTickMilliseconds;
+        private bool m_bGzipStream;
         private int m_nNextId;
         private Dictionary<string, Session> m_dicSessions = new Dictionary<string, Session>();
         private Dictionary<string, decimal[]> m_dicBestPrices = new Dictionary<string, decimal[]>();
@@ -46,10 +49,11 @@ namespace TradingServer
             Thread.Sleep(Timeout.Infinite);
         }
 
-        public Server(string[] p_arFeed, string p_strAddress, int p_nTickMilliseconds)
+        public Server(string[] p_arFeed, string p_strAddress, int p_nTickMilliseconds, bool p_bGzipStream = false)
         {
             m_arFeed = p_arFeed;
             m_nTickMilliseconds = p_nTickMilliseconds;
+            m_bGzipStream = p_bGzipStream;
             m_hlListener.Prefixes.Add(p_strAddress);
         }
 
@@ -254,7 +258,7 @@ namespace TradingServer
         {
             p_hlcContext.Response.SendChunked = true;
             p_hlcContext.Response.ContentType = "text/xml";
-            Output oOutput = new Output(p_hlcContext);
+            Stream sOutput = Output(p_hlcContext, m_bGzipStream);
             try
             {
                 foreach (string strLine in m_arFeed)
@@ -272,10 +276,12 @@ namespace TradingServer
                     }
                     if (strEvents.Length > 0)
                     {
-                        oOutput.Write(Encoding.UTF8.GetBytes(strEvents));
+                        byte[] arData = Encoding.UTF8.GetBytes(strEvents);
+                        sOutput.Write(arData, 0, arData.Length);
+                        sOutput.Flush();
                     }
                 }
-                oOutput.Close();
+                sOutput.Close();
                 p_hlcContext.Response.Close();
             }
             catch (Exception ex)
@@ -324,66 +330,22 @@ namespace TradingServer
             byte[] arData = Encoding.UTF8.GetBytes("<res><header><status>" + (p_bOk ? "OK" : "FAILED") + "</status></header><body>" + p_strBody + "</body></res>");
             p_hlcContext.Response.ContentType = "text/xml";
             p_hlcContext.Response.SendChunked = true;
-            Output oOutput = new Output(p_hlcContext);
-            oOutput.Write(arData);
-            oOutput.Close();
+            using (Stream sOutput = Output(p_hlcContext, true))
+            {
+                sOutput.Write(arData, 0, arData.Length);
+            }
             p_hlcContext.Response.Close();
         }
 
-        //A response's body: as it is, or gzip-encoded where the request accepts gzip. The gzip holds stored deflate
-        //blocks, one a write, so that each tick reaches the client at once: Mono's GZipStream sends nothing before it closes.
-        private class Output
+        //The response's stream, gzip-encoded where p_bGzip allows it and the request accepts gzip.
+        private static Stream Output(HttpListenerContext p_hlcContext, bool p_bGzip)
         {
-            private readonly Stream m_sOutput;
-            private readonly bool m_bGzip;
-            private uint m_nCrc = 0xFFFFFFFF;
-            private uint m_nSize;
-
-            public Output(HttpListenerContext p_hlcContext)
+            if (p_bGzip && (p_hlcContext.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip"))
             {
-                m_sOutput = p_hlcContext.Response.OutputStream;
-                m_bGzip = (p_hlcContext.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip");
-                if (m_bGzip)
-                {
-                    p_hlcContext.Response.AddHeader("Content-Encoding", "gzip");
-                    m_sOutput.Write(new byte[] { 0x1f, 0x8b, 8, 0, 0, 0, 0, 0, 0, 0xff }, 0, 10);
-                }
+                p_hlcContext.Response.AddHeader("Content-Encoding", "gzip");
+                return new GZipStream(p_hlcContext.Response.OutputStream, CompressionMode.Compress);
             }
-
-            public void Write(byte[] p_arData)
-            {
-                if (!m_bGzip)
-                {
-                    m_sOutput.Write(p_arData, 0, p_arData.Length);
-                }
-                for (int nStart = 0; m_bGzip && nStart < p_arData.Length; nStart += 65535)
-                {
-                    int nLength = Math.Min(65535, p_arData.Length - nStart);
-                    m_sOutput.Write(new byte[] { 0, (byte)nLength, (byte)(nLength >> 8), (byte)~nLength, (byte)(~nLength >> 8) }, 0, 5);
-                    m_sOutput.Write(p_arData, nStart, nLength);
-                }
-                foreach (byte bData in p_arData)
-                {
-                    m_nCrc ^= bData;
-                    for (int nBit = 0; nBit < 8; nBit++)
-                    {
-                        m_nCrc = (m_nCrc >> 1) ^ ((m_nCrc & 1) == 1 ? 0xEDB88320 : 0);
-                    }
-                }
-                m_nSize += (uint)p_arData.Length;
-                m_sOutput.Flush();
-            }
-
-            //Ends the gzip: an empty last block, the CRC-32 and the length.
-            public void Close()
-            {
-                uint nCrc = ~m_nCrc;
-                if (m_bGzip)
-                {
-                    m_sOutput.Write(new byte[] { 1, 0, 0, 0xff, 0xff, (byte)nCrc, (byte)(nCrc >> 8), (byte)(nCrc >> 16), (byte)(nCrc >> 24),
-                        (byte)m_nSize, (byte)(m_nSize >> 8), (byte)(m_nSize >> 16), (byte)(m_nSize >> 24) }, 0, 13);
-                }
-            }
+            return p_hlcContext.Response.OutputStream;
         }
     }
 }

@@ -55,10 +55,12 @@ namespace CysaVio.Tests
             }
         }
 
-        [Fact]
-        public void EachPriceEventFillsItsPanelsFiveLevelsAndTime()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void EachPriceEventFillsItsPanelsFiveLevelsAndTime(bool p_bGzipStream)
         {
-            using (ProgramRun prRun = new ProgramRun(new[] { Levels }).Shown())
+            using (ProgramRun prRun = new ProgramRun(new[] { Levels }, p_bGzipStream: p_bGzipStream).Shown())
             {
                 frmInstrument frmPanel = prRun.Panels()[0];
                 ProgramRun.WaitFor(() => prRun.Ui(() => frmPanel.txtOfferQty5.Text) == "51", "the fifth offer level");

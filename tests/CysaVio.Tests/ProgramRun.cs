@@ -50,7 +50,7 @@ namespace CysaVio.Tests
             thrUi.Start();
         }
 
-        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string[] p_arArguments = null, Func<string, string, string> p_fnPreferences = null)
+        public ProgramRun(string[] p_arFeed, int p_nTickMilliseconds = 20, string[] p_arArguments = null, Func<string, string, string> p_fnPreferences = null, bool p_bGzipStream = false)
         {
             Folder = Path.Combine(Path.GetTempPath(), "CysaVio.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
@@ -60,7 +60,7 @@ namespace CysaVio.Tests
             File.WriteAllText(Path.Combine(Folder, "XMLDefaultPreferences.xml"), p_fnPreferences == null ? strPreferences : p_fnPreferences(strPreferences, Folder));
             Environment.CurrentDirectory = Folder;
 
-            Server = new TradingServer.Server(p_arFeed, Address, p_nTickMilliseconds);
+            Server = new TradingServer.Server(p_arFeed, Address, p_nTickMilliseconds, p_bGzipStream);
             Server.Start();
             s_colStarts.Add(() =>
             {
