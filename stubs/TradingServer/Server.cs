@@ -253,7 +253,8 @@ namespace TradingServer
             return true;
         }
 
-        //Plays the feed, one line a tick, then ends the stream; pending order events go out at the next tick.
+        //Plays the feed, one line a tick, then ends the stream. The order events pending at a tick's start go out at
+        //its end, a tick or more after their order's answer, as a fill comes a moment after the order is placed.
         private void Stream(HttpListenerContext p_hlcContext, Session p_sSession)
         {
             p_hlcContext.Response.SendChunked = true;
@@ -263,16 +264,20 @@ namespace TradingServer
             {
                 foreach (string strLine in m_arFeed)
                 {
-                    Thread.Sleep(m_nTickMilliseconds);
                     string strEvents;
+                    lock (p_sSession)
+                    {
+                        strEvents = p_sSession.m_sbPendingEvents.ToString();
+                        p_sSession.m_sbPendingEvents.Clear();
+                    }
+                    Thread.Sleep(m_nTickMilliseconds);
                     lock (p_sSession)
                     {
                         if (p_sSession.m_bEnded)
                         {
                             break;
                         }
-                        strEvents = p_sSession.m_sbPendingEvents.ToString() + PlayLine(strLine.Trim(), p_sSession);
-                        p_sSession.m_sbPendingEvents.Clear();
+                        strEvents += PlayLine(strLine.Trim(), p_sSession);
                     }
                     if (strEvents.Length > 0)
                     {
