@@ -47,9 +47,10 @@ namespace CysaVio
                 {
                     string strDate = xnDate.InnerText.Trim();
                     string strZone = strDate.Substring(strDate.LastIndexOf(' ') + 1);
-                    if (s_dicZones.ContainsKey(strZone))
+                    string strOffset;
+                    if (s_dicZones.TryGetValue(strZone, out strOffset))
                     {
-                        strDate = strDate.Substring(0, strDate.Length - strZone.Length) + s_dicZones[strZone];
+                        strDate = strDate.Substring(0, strDate.Length - strZone.Length) + strOffset;
                     }
                     itmItem.Date = DateTime.Parse(strDate, CultureInfo.InvariantCulture);
                 }
