@@ -17,7 +17,7 @@ namespace CysaVio
         *****************************************************************************/
         public InstrumentStartupObj ReadAndSetPreferences(XmlTextReader p_xrReadPreferences)
         {
-            InstrumentStartupObj m_sReturnObj = new InstrumentStartupObj();
+            InstrumentStartupObj isoPreferences = new InstrumentStartupObj();
 
             while (p_xrReadPreferences.Read())
             {
@@ -25,31 +25,31 @@ namespace CysaVio
                 {
                     if (p_xrReadPreferences.Name == "Default_Instrument")
                     {
-                        m_sReturnObj.DefaultInstrument = p_xrReadPreferences.ReadString();
+                        isoPreferences.DefaultInstrument = p_xrReadPreferences.ReadString();
                     }
 
                     if (p_xrReadPreferences.Name == "SaveData")
                     {
-                        m_sReturnObj.SaveData = p_xrReadPreferences.ReadString();
-                        if (string.IsNullOrEmpty(m_sReturnObj.SaveData))
+                        isoPreferences.SaveData = p_xrReadPreferences.ReadString();
+                        if (string.IsNullOrEmpty(isoPreferences.SaveData))
                         {
-                            m_sReturnObj.SaveData = "N";
+                            isoPreferences.SaveData = "N";
                         }
                     }
 
                     if (p_xrReadPreferences.Name == "ExternalFile_XML")
                     {
-                        m_sReturnObj.ExternalXMLFile = p_xrReadPreferences.ReadString();
+                        isoPreferences.ExternalXMLFile = p_xrReadPreferences.ReadString();
                     }
 
                     if (p_xrReadPreferences.Name == "ExternalFile_CSV")
                     {
-                        m_sReturnObj.ExternalCSVFile = p_xrReadPreferences.ReadString();
+                        isoPreferences.ExternalCSVFile = p_xrReadPreferences.ReadString();
                     }
 
                     if (p_xrReadPreferences.Name == "DisplayToPriceLevel")
                     {
-                        m_sReturnObj.Pricelevel = p_xrReadPreferences.ReadString();
+                        isoPreferences.Pricelevel = p_xrReadPreferences.ReadString();
                     }
 
                     // **** RSS FeedBlock
@@ -60,28 +60,28 @@ namespace CysaVio
                             for (int i = 0; i < p_xrReadPreferences.AttributeCount; i++)
                             {
                                 p_xrReadPreferences.MoveToContent();
-                                m_sReturnObj.rssFeeds.Add(p_xrReadPreferences.GetAttribute(i));
+                                isoPreferences.rssFeeds.Add(p_xrReadPreferences.GetAttribute(i));
                             }
                         }
                     }
                     if (p_xrReadPreferences.Name == "Transparency")
                     {
-                        m_sReturnObj.Transparency = p_xrReadPreferences.ReadString();
+                        isoPreferences.Transparency = p_xrReadPreferences.ReadString();
                     }
                     if (p_xrReadPreferences.Name == "RssRecycleRate")
                     {
-                        m_sReturnObj.RssCycleRate = p_xrReadPreferences.ReadString();
+                        isoPreferences.RssCycleRate = p_xrReadPreferences.ReadString();
                     }
 
                     if (p_xrReadPreferences.Name == "RssEnabled")
                     {
-                        m_sReturnObj.RssEnabled = p_xrReadPreferences.ReadString();
+                        isoPreferences.RssEnabled = p_xrReadPreferences.ReadString();
                     }
 
                 } //end of if
             }
 
-            return m_sReturnObj;
+            return isoPreferences;
         }
     }
 }

@@ -509,7 +509,7 @@ namespace CysaVio
             this.Text = "CysaVio";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Activated += new System.EventHandler(this.frmDORSANIXMain_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmQPTMain_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmDORSANIXMain_FormClosed);
             this.Shown += new System.EventHandler(this.frmDORSANIXMain_Shown);
             this.pnlOptions.ResumeLayout(false);
             this.pnlOptions.PerformLayout();

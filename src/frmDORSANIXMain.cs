@@ -40,7 +40,7 @@ namespace CysaVio
         private InstrumentPricesObj ioPrices = new InstrumentPricesObj();
         private InstrumentOrderBkStatus ioOBookStatus = new InstrumentOrderBkStatus();
 
-        private int m_nAccountTYpe;
+        private int m_nAccountType;
         private bool m_bUserRequestedShutdown;
         private bool m_bRestart;
         private TreeNode InstNode;
@@ -64,7 +64,7 @@ namespace CysaVio
             m_bRestart = false;
         
             m_strCookie = p_strCookie;
-            m_nAccountTYpe = p_nAccountType;
+            m_nAccountType = p_nAccountType;
             m_nMainChartTicCount = 0;
             XmlTextReader xmlPrefData = new XmlTextReader("XMLDefaultPreferences.xml");
             xmlPrefData.XmlResolver = null;
@@ -165,10 +165,10 @@ namespace CysaVio
             proc.PriorityClass = ProcessPriorityClass.AboveNormal;
             bwRSSReader.RunWorkerAsync();
 
-            if (m_nAccountTYpe != 0)
+            if (m_nAccountType != 0)
             {
                 //Check if its the DEMO or LIVE Account
-                if (m_nAccountTYpe == 1)
+                if (m_nAccountType == 1)
                 {
                     txtTradingStatus.BackColor = Color.Red;
                     txtTradingStatus.ForeColor = Color.White;
@@ -180,7 +180,7 @@ namespace CysaVio
                     txtTradingStatus.ForeColor = Color.White;
                     txtTradingStatus.Text = "DEMO.";
                 }
-                xwrWebRequest = new XMLWebRequests(m_nAccountTYpe, m_strCookie);
+                xwrWebRequest = new XMLWebRequests(m_nAccountType, m_strCookie);
 
                 DataReceived += CysaVio_DataReceived;
                 
@@ -198,7 +198,7 @@ namespace CysaVio
         {
             HttpWebRequest hwrRequest;
 
-            if (m_nAccountTYpe == -1)
+            if (m_nAccountType == -1)
             {
                 hwrRequest = (HttpWebRequest)WebRequest.Create(XMLObjects.COMMON_HTTPS_DEMO + "push/stream");
             }
@@ -714,14 +714,14 @@ namespace CysaVio
             m_Mid1 = 0;
             if (m_bDisplayOrderInfo)
             {
-                Action Vpointerloop = null;
+                Action actUpdateOrderRow = null;
                 for (int nOpenPositions = 0; nOpenPositions <= PositionsContainer.Count - 1; nOpenPositions++)
                 {
                     if (PositionsContainer[nOpenPositions].InstrumentID == e.Data.OrdInstrumentId)
                     {
-                        if (Vpointerloop == null)
+                        if (actUpdateOrderRow == null)
                         {
-                            Vpointerloop = () =>
+                            actUpdateOrderRow = () =>
                             {
                                 dgvOrders.Rows[Convert.ToInt16(PositionsContainer[nOpenPositions].TradeNo) - 1].Cells[0].Value = DateTime.Now.ToShortDateString();
                                 dgvOrders.Rows[Convert.ToInt16(PositionsContainer[nOpenPositions].TradeNo) - 1].Cells[1].Value = e.Data.OrdInstrumentId;
@@ -731,23 +731,23 @@ namespace CysaVio
                         }
                         if (this.InvokeRequired)
                         {
-                            Invoke(Vpointerloop);
+                            Invoke(actUpdateOrderRow);
                         }
                         else
                         {
-                            Vpointerloop.Invoke();
+                            actUpdateOrderRow.Invoke();
                         }
                     }
                 }
             }
-            Action pointerloop1 = null;
+            Action actUpdateOrderBookStatus = null;
             for (int nLoop = 0; nLoop <= InstrumentContainer.Count - 1; nLoop++)
             {
                 if (InstrumentContainer[nLoop].Tag.ToString() == e.Data.OrdBkInstrument)
                 {
-                    if (pointerloop1 == null)
+                    if (actUpdateOrderBookStatus == null)
                     {
-                        pointerloop1 = () =>
+                        actUpdateOrderBookStatus = () =>
                         {
                             if (e.Data.OrdBkStatus != "Opened")
                             {
@@ -760,22 +760,22 @@ namespace CysaVio
                     }
                     if (this.InvokeRequired)
                     {
-                        Invoke(pointerloop1);
+                        Invoke(actUpdateOrderBookStatus);
                     }
                     else
                     {
-                        pointerloop1.Invoke();
+                        actUpdateOrderBookStatus.Invoke();
                     }
                 }
             }
-            Action pointerloop2 = null;
+            Action actUpdatePrices = null;
             for (int nLoop = 0; nLoop <= InstrumentContainer.Count - 1; nLoop++)
             {
                 if (InstrumentContainer[nLoop].Tag.ToString() == e.Data.InstrumentID)
                 {
-                    if (pointerloop2 == null)
+                    if (actUpdatePrices == null)
                     {
-                        pointerloop2 = () =>
+                        actUpdatePrices = () =>
                         {
                             InstrumentContainer[nLoop].txtBid1.Text = e.Data.BidPrice1;
                             InstrumentContainer[nLoop].txtBidQty1.Text = e.Data.BidQty1;
@@ -832,11 +832,11 @@ namespace CysaVio
                     }
                     if (this.InvokeRequired)
                     {
-                        Invoke(pointerloop2);
+                        Invoke(actUpdatePrices);
                     }
                     else
                     {
-                        pointerloop2.Invoke();
+                        actUpdatePrices.Invoke();
                     }
                     break;
                 }
@@ -1230,7 +1230,7 @@ namespace CysaVio
             Application.Exit();
         }
 
-        private void frmQPTMain_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmDORSANIXMain_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();
         }
@@ -1290,7 +1290,7 @@ namespace CysaVio
 
         private void CancelInstrumentStreams()
         {
-            if (m_nAccountTYpe != 0)
+            if (m_nAccountType != 0)
             {
                 for (int nLoop = 0; nLoop <= InstrumentContainer.Count - 1; nLoop++)
                 {
@@ -1304,7 +1304,7 @@ namespace CysaVio
 
         private void Logout()
         {
-            if (m_nAccountTYpe != 0)
+            if (m_nAccountType != 0)
             {
                 xwrWebRequest.SubmitWebRequest(6);
             }
@@ -1338,10 +1338,10 @@ namespace CysaVio
            
             if (e.ColumnIndex == 4 && e.RowIndex >= 0)//Quick Close.
             {
-                int DblQty = Convert.ToInt16(PositionsContainer[e.RowIndex].TradeQty) * -1;
+                int nCloseQty = Convert.ToInt16(PositionsContainer[e.RowIndex].TradeQty) * -1;
                 tiTrade.TypeOfOrder = 1;
                 tiTrade.Instrument = PositionsContainer[e.RowIndex].InstrumentID;
-                tiTrade.OrderQty = DblQty.ToString();
+                tiTrade.OrderQty = nCloseQty.ToString();
                 tiTrade.GoodUntil = "Immediate";
                 tiTrade.Matched = "true";
                 tiTrade.StopLossOffset = "";
