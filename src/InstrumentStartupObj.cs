@@ -655,22 +655,22 @@ namespace CysaVio
             public string BuildSubscribeXML(List<string> p_arSubscription)
             {
                 string strTmp = "";
-                if (p_arSubscription[0].ToString() == "1")
+                if (p_arSubscription[0] == "1")
                 {
                     strTmp += @"<req>";
                     strTmp += @"<body>";
                     strTmp += @"<subscription>";
-                    strTmp = strTmp + @"<ob2>" + p_arSubscription[1].ToString() + "</ob2>";
+                    strTmp = strTmp + @"<ob2>" + p_arSubscription[1] + "</ob2>";
                     strTmp += @"</subscription>";
                     strTmp += @"</body>";
                     strTmp += @"</req>";
                 }
-                if (p_arSubscription[0].ToString() == "2")
+                if (p_arSubscription[0] == "2")
                 {
                     strTmp += @"<req>";
                     strTmp += @"<body>";
                     strTmp += @"<subscription>";
-                    strTmp = strTmp + @"<type>" + p_arSubscription[1].ToString() + "</type>";
+                    strTmp = strTmp + @"<type>" + p_arSubscription[1] + "</type>";
                     strTmp += @"</subscription>";
                     strTmp += @"</body>";
                     strTmp += @"</req>";
@@ -702,8 +702,7 @@ namespace CysaVio
             }
             public string BuildPushStreamXML()
             {
-                string p_strLongPollRequest = "";
-                return p_strLongPollRequest;
+                return "";
             }
 #endregion
             public bool CheckXMLReturnStatus(StreamReader p_srResponseStream, out string o_strResult, string p_strAdditionalParams)
@@ -744,7 +743,7 @@ namespace CysaVio
                                         bOk = true;
                                     }
                                 }
-                                if (xmlReader.NodeType.Equals(XmlNodeType.Element) && xmlReader.Name.ToString() =="longPollKey")
+                                if (xmlReader.NodeType.Equals(XmlNodeType.Element) && xmlReader.Name =="longPollKey")
                                 {
                                     m_strLongPollKey = xmlReader.ReadString();
                                 }

@@ -180,10 +180,6 @@ namespace CysaVio
 
                 CheckReturnStatus(p_nRequestType, m_StreamReader);
             }
-            catch (System.Exception)
-            {
-                throw;
-            }
             finally
             {
                 //A failed request leaves neither its subscription nor its request stream behind.
@@ -200,38 +196,34 @@ namespace CysaVio
                 {
                     m_Response.Close();
                 }
-            } //end of try/catch/finally block
+            } //end of try/finally block
         }
 
-        private void CheckReturnStatus(int p_nRequest, StreamReader p_strStream)
+        private void CheckReturnStatus(int p_nRequest, StreamReader p_srResponseStream)
         {
-            string m_strExceptionMessage;
+            string strStatus;
 
             if (p_nRequest == 1)
             {
-                Boolean m_isSubscriptionSuccsessful;
-                m_isSubscriptionSuccsessful = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
-                if (!m_isSubscriptionSuccsessful)
+                if (!XMLRequests.CheckXMLReturnStatus(p_srResponseStream, out strStatus, ""))
                 {
                     throw new XMLSubscribeException("No exception created");
                 }
             }
 
-            if (p_nRequest == 2 && !(XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "")))
+            if (p_nRequest == 2 && !(XMLRequests.CheckXMLReturnStatus(p_srResponseStream, out strStatus, "")))
             {
                 throw new XMLUnSubscribeException("Error disconnecting. Encounterd while attempting UnSubscribe action.");
             }
 
-            if (p_nRequest == 3 && !(XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "")))
+            if (p_nRequest == 3 && !(XMLRequests.CheckXMLReturnStatus(p_srResponseStream, out strStatus, "")))
             {
                 throw new XMLPlaceOrderException("Error Placing trade. Encounterd while attempting PlaceOrder action.");
             }
 
             if (p_nRequest == 4)
             {
-                Boolean m_bCancelOrder;
-                m_bCancelOrder = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
-                if (!m_bCancelOrder)
+                if (!XMLRequests.CheckXMLReturnStatus(p_srResponseStream, out strStatus, ""))
                 {
                     throw new XMLPlaceOrderException("Error cancelling order. Encountered while attempting Cancel action.");
                 }
@@ -239,9 +231,7 @@ namespace CysaVio
 
             if (p_nRequest == 5)
             {
-                Boolean m_bPlaceStop;
-                m_bPlaceStop = XMLRequests.CheckXMLReturnStatus(p_strStream, out m_strExceptionMessage, "");
-                if (!m_bPlaceStop)
+                if (!XMLRequests.CheckXMLReturnStatus(p_srResponseStream, out strStatus, ""))
                 {
                     throw new XMLPlaceOrderException("Error placing stop. Encountered while attempting PlaceStop action.");
                 }
