@@ -120,7 +120,7 @@ namespace CysaVio
                 {
                     for (int nFeed = 0; nFeed <= Bm.RssFeeds.Count - 1; nFeed++)
                     {
-                        rmReader.Url = Bm.RssFeeds[nFeed].ToString();
+                        rmReader.Url = Bm.RssFeeds[nFeed];
                         rmReader.GetFeed();
                         Collection<Rss.Items> colItems = rmReader.RssItems;
 
